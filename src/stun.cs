@@ -14,7 +14,7 @@ public class stun : MonoBehaviour
     void Update()
     {
         // Polled each frame, so the marker shows exactly while the static stun flag is set.
-        if (movement.stunned)
+        if (main2p.stunned)
         {
             sr.enabled = true;
         }
