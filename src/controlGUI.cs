@@ -16,6 +16,7 @@ public class controlGUI : MonoBehaviour {
 	
 		sr = GetComponent<SpriteRenderer> ();
 		sr.enabled = true;
+		controls = true;
 		// A timeScale of 0 stops physics and deltaTime-based timers; Update and key input keep
 		// running, which is how Space can resume play.
 		Time.timeScale = 0;

@@ -22,8 +22,8 @@ public class hpto0_volde : MonoBehaviour {
 	public GameObject hp9;
 	
 	/// <summary>
-	/// Static and never reset in this script; once set to 1 the empty bar stays on every frame. Any
-	/// other value leaves the sprites as they are.
+	/// Static, so Start sets it back for a new round; once set to 1 the empty bar stays on every
+	/// frame. Any other value leaves the sprites as they are.
 	/// </summary>
 	public static int voldeIsDead;
 	
@@ -32,6 +32,7 @@ public class hpto0_volde : MonoBehaviour {
 	void Start () {
 		
 		hp0 = GetComponent<SpriteRenderer> ();
+		voldeIsDead = 0;
 		
 	}
 	

@@ -435,7 +435,7 @@ public class main : MonoBehaviour
         {
             dyingSound.Play();
             // Death is published through static fields so that other scripts can read it after
-            // this object is gone. Nothing shown sets them back for a new round.
+            // this object is gone. hpto0 sets its copy back when the next round starts.
             harryIsDead = 1;
             hpto0.harryIsDead = harryIsDead;
 
