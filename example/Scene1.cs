@@ -12,11 +12,12 @@ public static class Scene1
 
     public static void Build()
     {
+        var smoke = Effect<death>("smoke");
         var one = Live("p1", -4, 0).AddComponent<main>();
         one.gameObject.AddComponent<Collider2D>();
         (one.vida, one.daño, one.hitImpulse, one.hitRate) = (20, 1, 2, new[] { 0.5f, 1.5f, 1.5f });
         (one.hit, one.expeHit, one.sempraHit) = (Shot("p1 hit", 13), Shot("p1 expeHit", 20), Shot("p1 sempraHit", 19));
-        (one.smoke, one.death, one.lighting) = (Effect<death>("smoke"), Effect<death>("p1 death"), Effect<lighting>("p1 lighting"));
+        (one.smoke, one.death, one.lighting) = (smoke, Effect<death>("p1 death"), Effect<lighting>("p1 lighting"));
         (one.introText, one.expeImage, one.sempraImage) = (Effect<text>("p1 intro text", 3), Effect<text>("expeImage", 1), Effect<text>("sempraImage", 1));
         (one.hitSound, one.kedabraHitSound, one.dyingSound) = (Sound("p1 hitSound"), Sound("p1 spellSound"), Sound("p1 dyingSound"));
         playerOne = one.gameObject;
@@ -25,7 +26,7 @@ public static class Scene1
         two.gameObject.AddComponent<Collider2D>();
         (two.vida, two.daño, two.hitImpulse, two.hitRate) = (20, 1, 2, new[] { 0.5f, 1.5f, 1.5f });
         (two.hit, two.kedabraHit, two.crucioHit) = (Shot("p2 hit", 14), Shot("p2 kedabraHit", 17), Shot("p2 crucioHit", 18));
-        (two.smoke, two.death, two.lighting) = (Effect<death>("smoke"), Effect<death>("p2 death"), Effect<lighting>("p2 lighting"));
+        (two.smoke, two.death, two.lighting) = (smoke, Effect<death>("p2 death"), Effect<lighting>("p2 lighting"));
         (two.introText, two.kedabraImage, two.crucioImage) = (Effect<text2p>("p2 intro text", 3), Effect<text2p>("kedabraImage", 1), Effect<text2p>("crucioImage", 1));
         (two.hitSound, two.kedabraHitSound, two.dyingSound) = (Sound("p2 hitSound"), Sound("p2 spellSound"), Sound("p2 dyingSound"));
         playerTwo = two.gameObject;
@@ -38,7 +39,7 @@ public static class Scene1
         // Straight above player two, where its up shot reaches it.
         pillar = Live("pillar", 4, 3);
         pillar.AddComponent<Collider2D>();
-        pillar.AddComponent<blockpilar>().smoke = Effect<death>("smoke");
+        pillar.AddComponent<blockpilar>().smoke = smoke;
 
         controls = Live("controls", 0, 0);
         controls.AddComponent<controlGUI>();
