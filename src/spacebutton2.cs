@@ -26,7 +26,7 @@ public class spacebutton2 : MonoBehaviour
         if (timerActive && voldemortIsDead)
         {
             normalSong.Stop();
-            finalSong.Play();
+            if (!finalSong.isPlaying) finalSong.Play();
             controls = true;
             timer += 1 * Time.deltaTime;
             if (timer > waitTime)

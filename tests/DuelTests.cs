@@ -162,6 +162,7 @@ public class DuelTests
         Assert.True(Shown(Scene1.endScreenTwo));
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("- p1 death", Log);
+        Assert.DoesNotContain("final song plays", Log);
 
         var status = Play("space", "");
         Assert.Contains("scene 1 loaded", Log);
@@ -177,8 +178,10 @@ public class DuelTests
         Assert.DoesNotContain(Scene1.playerTwo, Engine.Scene);
         Assert.True(Shown(Scene1.emptyBarTwo));
         Assert.True(Scene1.finalSongOne.isPlaying);
+        ClearLog();
         Play("g", "wait 1.5");
         Assert.DoesNotContain("+ p1 hit", Log);
+        Assert.DoesNotContain("final song plays", Log);
         Assert.True(Shown(Scene1.endScreenOne));
         Assert.Equal(0, Time.timeScale);
 
