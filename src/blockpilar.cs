@@ -31,15 +31,15 @@ public class blockpilar : MonoBehaviour {
 		positionx = transform.position.x;
 		positiony = transform.position.y;
 
-		// Runs every frame using the target left by the previous hit, so a hit from the other
-		// player is offset from stale values until SmokeSpawn recomputes nothing itself.
+		// Runs every frame using the target left by the previous hit; SmokeSpawn works the offset
+		// out again for the hit it spawns smoke for.
 		SmokePosition ();
 
 	}
 
 	/// <summary>
-	/// Layers 13, 17 and 18 set target 0 (reads main.direction2); layers 14, 19 and 20 set target 1
-	/// (reads main2p.direction2). Other layers pass through untouched.
+	/// Player one's layers 13, 19 and 20 set target 0 (reads main.direction2); player two's layers
+	/// 14, 17 and 18 set target 1 (reads main2p.direction2). Other layers pass through untouched.
 	/// </summary>
 	public void OnTriggerEnter2D(Collider2D info){
 
@@ -65,11 +65,11 @@ public class blockpilar : MonoBehaviour {
 		}
 
 		//SPELL FORCE KEYWORD
-		//PLAYER 1
+		//PLAYER 2
 		if (info.gameObject.layer==17){
 
 			Destroy (info.gameObject);
-			target = 0;
+			target = 1;
 			SmokeSpawn();
 
 		}
@@ -78,7 +78,7 @@ public class blockpilar : MonoBehaviour {
 		if (info.gameObject.layer==18){
 
 			Destroy (info.gameObject);
-			target = 0;
+			target = 1;
 			SmokeSpawn();
 
 		}
@@ -88,16 +88,16 @@ public class blockpilar : MonoBehaviour {
 		if (info.gameObject.layer==19){
 
 			Destroy (info.gameObject);
-			target = 1;
+			target = 0;
 			SmokeSpawn();
 
 		}
 
-		//PLAYER 2
+		//PLAYER 1
 		if (info.gameObject.layer==20){
 
 			Destroy (info.gameObject);
-			target = 1;
+			target = 0;
 			SmokeSpawn();
 
 		}
@@ -106,10 +106,11 @@ public class blockpilar : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Spawns at the offset stored by the last SmokePosition call, not one computed for this hit.
+	/// Spawns at the offset that SmokePosition works out for this hit's target.
 	/// </summary>
 	public void SmokeSpawn(){
 
+		SmokePosition ();
 
 		if (target==0){
 			// A direction2 outside 0 to 3 spawns no smoke.

@@ -197,9 +197,11 @@ public class DuelTests
     [Fact]
     public void PillarEatsShotsAndPuffsSmoke()
     {
-        Play("space", "up i", "wait 0.3");
+        // Player one's last cast faces right; the smoke still goes where player two's shots came in.
+        Play("space", "g", "up i", "", "up p", "wait 0.2");
         Assert.Contains("- p2 hit at (4, 3.2)", Log);
-        Assert.Contains("+ smoke at (4, 2.2)", Log);
+        Assert.Contains("- p2 kedabraHit", Log);
+        Assert.Equal(2, Log.Split('\n').Count(line => line == "+ smoke at (4, 2.2)"));
         Assert.Equal((20, 20), (PlayerOne.vida, PlayerTwo.vida));
         Play("wait 1");
         Assert.Contains("- smoke at (4, 2.2)", Log);
