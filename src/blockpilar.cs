@@ -148,7 +148,7 @@ public class blockpilar : MonoBehaviour {
 				break;
 			case 1:
 				
-				Instantiate(smoke,new Vector3(positionSmokex,positionSmokey), new Quaternion(0,0,0,0));
+				Instantiate(smoke,new Vector3(positionSmokex,positionSmokey), new Quaternion(0,0,0,1));
 				break;
 			case 2:
 				

@@ -195,12 +195,12 @@ public class main : MonoBehaviour
                     nextHit[0] = hitRate[0] + Time.time;
                     gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
                     // These Quaternion values are set directly as raw components rather than as
-                    // Euler angles, and they are unnormalized. Change them only together with the
-                    // matching light and smoke rotations.
-                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    // Euler angles; up is the identity and the others are unnormalized. Change them
+                    // only together with the matching light and smoke rotations.
+                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     //luz
                     gobj1.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
-                    gobj1.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    gobj1.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
 
 
 
@@ -275,13 +275,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[1] = hitRate[1] + Time.time;
                     //posicion expelliarmus
-                    gobj1.transform.position = new Vector3(positionx, positiony, 1);
+                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
                     gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.7f);
-                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     //pocision main
                     //luz
                     gobj2.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
-                    gobj2.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    gobj2.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
 
 
 
@@ -361,11 +361,11 @@ public class main : MonoBehaviour
                     //posicion sempra
                     gobj1.transform.position = new Vector3(positionx, positiony + 1);
                     gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.7f);
-                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     //pocision main
                     //luz
                     gobj2.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
-                    gobj2.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    gobj2.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     direction2 = direction;
 
 
@@ -521,7 +521,7 @@ public class main : MonoBehaviour
                 Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(270f, 0f, 0f, 0f));
                 break;
             case 1:
-                Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(0f, 0f, 0f, 0f));
+                Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(0f, 0f, 0f, 1f));
                 break;
             case 2:
                 Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(-180f, -180f, 0f, 0f));

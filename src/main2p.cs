@@ -183,10 +183,10 @@ public class main2p : MonoBehaviour
                             // same values so they line up.
                             nextHit[0] = hitRate[0] + Time.time;//ponerle el firerate
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.2f);//el offset de las posiciones
-                            hitInstance.transform.rotation = new Quaternion(0, 0, 0, 0);//el offset de direccion
+                            hitInstance.transform.rotation = new Quaternion(0, 0, 0, 1);//el offset de direccion
                             //lo mismo pero con el lighting
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.2f);
-                            lightingInstance.transform.rotation = new Quaternion(0, 0, 0, 0);
+                            lightingInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
 
                             direction2 = direction;//direction2 es para el humo
 
@@ -254,9 +254,9 @@ public class main2p : MonoBehaviour
                             // reads the static position written by Update this frame.
                             hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.7f);
-                            hitInstance.transform.rotation = new Quaternion(0, 0, 0, 0);
+                            hitInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.2f);
-                            lightingInstance.transform.rotation = new Quaternion(0, 0, 0, 0);
+                            lightingInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
                             direction2 = direction;
                             break;
                         case 1:
@@ -324,9 +324,9 @@ public class main2p : MonoBehaviour
                             nextHit[1] = hitRate[1] + Time.time;
                             hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.7f);
-                            hitInstance.transform.rotation = new Quaternion(0, 0, 0, 0);
+                            hitInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.2f);
-                            lightingInstance.transform.rotation = new Quaternion(0, 0, 0, 0);
+                            lightingInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
                             direction2 = direction;
                             break;
 
@@ -444,7 +444,7 @@ public class main2p : MonoBehaviour
                 GameObject smokeInstance = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(270, 0, 0, 0));
                 break;
             case 1:
-                GameObject smokeInstance2 = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(0, 0, 0, 0));
+                GameObject smokeInstance2 = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(0, 0, 0, 1));
                 break;
             case 2:
                 GameObject smokeInstance3 = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(-180, -180, 0, 0));
