@@ -94,10 +94,10 @@ public class main : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject gobj1 = (GameObject)Instantiate(introText);
+        GameObject introTextInstance = (GameObject)Instantiate(introText);
         // Uses the static position from the last Update of any instance. On the very first Start
         // this is still 0,0.
-        gobj1.transform.position = new Vector3(positionx, positiony, 1);
+        introTextInstance.transform.position = new Vector3(positionx, positiony, 1);
 
         // The static health bar value has to mirror vida from the start, because it is only
         // rewritten on hits after this.
@@ -182,8 +182,8 @@ public class main : MonoBehaviour
         // slot in nextHit.
         if (Input.GetKeyDown("g") && Time.time >= nextHit[0] && !controlGUI.controls && spacebutton2.controls == false)
         {
-            GameObject gobj = (GameObject)Instantiate(hit);
-            GameObject gobj1 = (GameObject)Instantiate(lighting);
+            GameObject hitInstance = (GameObject)Instantiate(hit);
+            GameObject lightingInstance = (GameObject)Instantiate(lighting);
             // If direction were ever outside 0 to 3, the projectile and light would already exist
             // at their prefab positions, with no sound and no cooldown started.
             switch (direction)
@@ -193,14 +193,14 @@ public class main : MonoBehaviour
                     // The cooldown is stamped at cast time: with hitRate[0] = 0.5 and a cast at t
                     // = 3.0, the next cast is allowed at t = 3.5.
                     nextHit[0] = hitRate[0] + Time.time;
-                    gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
                     // These Quaternion values are set directly as raw components rather than as
                     // Euler angles; up is the identity and the others are unnormalized. Change them
                     // only together with the matching light and smoke rotations.
-                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+                    hitInstance.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     //luz
-                    gobj1.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
-                    gobj1.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
+                    lightingInstance.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
 
 
 
@@ -212,12 +212,12 @@ public class main : MonoBehaviour
                 case 1:
                     hitSound.Play();
                     nextHit[0] = hitRate[0] + Time.time;
-                    gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
-                    gobj.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
+                    hitInstance.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
 
                     //luz
-                    gobj1.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
-                    gobj1.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
+                    lightingInstance.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
 
 
                     direction2 = direction;
@@ -227,12 +227,12 @@ public class main : MonoBehaviour
                 case 2:
                     hitSound.Play();
                     nextHit[0] = hitRate[0] + Time.time;
-                    gobj.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
-                    gobj.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
+                    hitInstance.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
 
                     //luz
-                    gobj1.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
-                    gobj1.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
+                    lightingInstance.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
 
 
                     direction2 = direction;
@@ -242,12 +242,12 @@ public class main : MonoBehaviour
                 case 3:
                     hitSound.Play();
                     nextHit[0] = hitRate[0] + Time.time;
-                    gobj.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
-                    gobj.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
+                    hitInstance.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
 
                     //luz
-                    gobj1.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
-                    gobj1.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
+                    lightingInstance.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
 
 
                     direction2 = direction;
@@ -265,9 +265,9 @@ public class main : MonoBehaviour
 
         if (Input.GetKeyDown("h") && Time.time >= nextHit[1] && !controlGUI.controls && spacebutton2.controls == false)
         {
-            GameObject gobj = (GameObject)Instantiate(expeHit);
-            GameObject gobj1 = (GameObject)Instantiate(expeImage);
-            GameObject gobj2 = (GameObject)Instantiate(lighting);
+            GameObject hitInstance = (GameObject)Instantiate(expeHit);
+            GameObject imageInstance = (GameObject)Instantiate(expeImage);
+            GameObject lightingInstance = (GameObject)Instantiate(lighting);
 
             switch (direction)
             {
@@ -275,13 +275,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[1] = hitRate[1] + Time.time;
                     //posicion expelliarmus
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.7f);
-                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.7f);
+                    hitInstance.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     //pocision main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
-                    gobj2.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
+                    lightingInstance.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
 
 
 
@@ -294,13 +294,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[1] = hitRate[1] + Time.time;
                     //expelliarmus
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1.6f);
-                    gobj.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1.6f);
+                    hitInstance.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
                     //main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
-                    gobj2.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
+                    lightingInstance.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
 
 
                     direction2 = direction;
@@ -311,13 +311,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[1] = hitRate[1] + Time.time;
                     //expelliarmus
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x - 1.52f, this.transform.position.y);
-                    gobj.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x - 1.52f, this.transform.position.y);
+                    hitInstance.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
                     //main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
-                    gobj2.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
+                    lightingInstance.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
 
 
                     direction2 = direction;
@@ -328,13 +328,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[1] = hitRate[1] + Time.time;
                     //expelliarmus
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x + 1.52f, this.transform.position.y);
-                    gobj.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x + 1.52f, this.transform.position.y);
+                    hitInstance.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
                     //main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
-                    gobj2.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
+                    lightingInstance.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
 
                     direction2 = direction;
 
@@ -350,22 +350,22 @@ public class main : MonoBehaviour
 
         if (Input.GetKeyDown("j") && Time.time >= nextHit[2] && !controlGUI.controls && spacebutton2.controls == false)
         {
-            GameObject gobj = (GameObject)Instantiate(sempraHit);
-            GameObject gobj1 = (GameObject)Instantiate(sempraImage);
-            GameObject gobj2 = (GameObject)Instantiate(lighting);
+            GameObject hitInstance = (GameObject)Instantiate(sempraHit);
+            GameObject imageInstance = (GameObject)Instantiate(sempraImage);
+            GameObject lightingInstance = (GameObject)Instantiate(lighting);
             switch (direction)
             {
                 case 0:
                     kedabraHitSound.Play();
                     nextHit[2] = hitRate[2] + Time.time;
                     //posicion sempra
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.7f);
-                    gobj.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.7f);
+                    hitInstance.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     //pocision main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
-                    gobj2.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 1.1f);
+                    lightingInstance.transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
                     direction2 = direction;
 
 
@@ -374,13 +374,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[2] = hitRate[2] + Time.time;
                     //sempra
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1.6f);
-                    gobj.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1.6f);
+                    hitInstance.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
                     //main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
-                    gobj2.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 1);
+                    lightingInstance.transform.rotation = new Quaternion(270f, 0f, 0f, 0f);
 
 
                     direction2 = direction;
@@ -391,13 +391,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[2] = hitRate[2] + Time.time;
                     //sempra
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x - 1.52f, this.transform.position.y);
-                    gobj.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x - 1.52f, this.transform.position.y);
+                    hitInstance.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
                     //main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
-                    gobj2.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x - 0.8f, this.transform.position.y);
+                    lightingInstance.transform.rotation = new Quaternion(180f, -180f, 0f, 0f);
 
                     direction2 = direction;
 
@@ -407,13 +407,13 @@ public class main : MonoBehaviour
                     kedabraHitSound.Play();
                     nextHit[2] = hitRate[2] + Time.time;
                     //sempra
-                    gobj1.transform.position = new Vector3(positionx, positiony + 1);
-                    gobj.transform.position = new Vector3(this.transform.position.x + 1.52f, this.transform.position.y);
-                    gobj.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
+                    imageInstance.transform.position = new Vector3(positionx, positiony + 1);
+                    hitInstance.transform.position = new Vector3(this.transform.position.x + 1.52f, this.transform.position.y);
+                    hitInstance.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
                     //main
                     //luz
-                    gobj2.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
-                    gobj2.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
+                    lightingInstance.transform.position = new Vector3(this.transform.position.x + 0.8f, this.transform.position.y);
+                    lightingInstance.transform.rotation = new Quaternion(-180f, -180f, 0f, 0f);
                     direction2 = direction;
 
 
@@ -440,8 +440,8 @@ public class main : MonoBehaviour
             hpto0.harryIsDead = harryIsDead;
 
             //player muerte
-            GameObject gobj = (GameObject)Instantiate(death);
-            gobj.transform.position = this.transform.position;
+            GameObject deathInstance = (GameObject)Instantiate(death);
+            deathInstance.transform.position = this.transform.position;
 
             spacebutton.harryIsDead = true;
 

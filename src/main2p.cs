@@ -241,7 +241,7 @@ public class main2p : MonoBehaviour
                 if (Time.time >= nextHit[2] && controlGUI.controls == false && spacebutton.controls == false)
                 {
                     GameObject hitInstance = (GameObject)Instantiate(crucioHit);
-                    GameObject hitInstance2 = (GameObject)Instantiate(crucioImage);
+                    GameObject imageInstance = (GameObject)Instantiate(crucioImage);
                     GameObject lightingInstance = (GameObject)Instantiate(lighting);
 
                     switch (direction)
@@ -252,7 +252,7 @@ public class main2p : MonoBehaviour
                             nextHit[2] = hitRate[2] + Time.time;
                             // The spell image goes 1 unit above the caster whatever the aim is. It
                             // reads the static position written by Update this frame.
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.7f);
                             hitInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.2f);
@@ -262,7 +262,7 @@ public class main2p : MonoBehaviour
                         case 1:
                             kedabraHitSound.Play();
                             nextHit[2] = hitRate[2] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y - 1.6f);
                             hitInstance.transform.rotation = new Quaternion(270, 0, 0, 0);
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y - 1.1f);
@@ -272,7 +272,7 @@ public class main2p : MonoBehaviour
                         case 2:
                             kedabraHitSound.Play();
                             nextHit[2] = hitRate[2] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             // The spell shot starts farther out than the basic hit, 1.52 against
                             // 0.92. The lighting flash stays at the basic-hit offset.
                             hitInstance.transform.position = new Vector3(transform.position.x - 1.52f, transform.position.y);
@@ -284,7 +284,7 @@ public class main2p : MonoBehaviour
                         case 3:
                             kedabraHitSound.Play();
                             nextHit[2] = hitRate[2] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x + 1.52f, transform.position.y);
                             hitInstance.transform.rotation = new Quaternion(-180, -180, 0, 0);
                             lightingInstance.transform.position = new Vector3(transform.position.x + 0.92f, transform.position.y);
@@ -313,7 +313,7 @@ public class main2p : MonoBehaviour
                 if (Time.time >= nextHit[1] && controlGUI.controls == false && spacebutton.controls == false)
                 {
                     GameObject hitInstance = (GameObject)Instantiate(kedabraHit);
-                    GameObject hitInstance2 = (GameObject)Instantiate(kedabraImage);
+                    GameObject imageInstance = (GameObject)Instantiate(kedabraImage);
                     GameObject lightingInstance = (GameObject)Instantiate(lighting);
 
                     switch (direction)
@@ -322,7 +322,7 @@ public class main2p : MonoBehaviour
                         case 0:
                             kedabraHitSound.Play();
                             nextHit[1] = hitRate[1] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.7f);
                             hitInstance.transform.rotation = new Quaternion(0, 0, 0, 1);
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y + 1.2f);
@@ -333,7 +333,7 @@ public class main2p : MonoBehaviour
                         case 1:
                             kedabraHitSound.Play();
                             nextHit[1] = hitRate[1] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x, transform.position.y - 1.6f);
                             hitInstance.transform.rotation = new Quaternion(270, 0, 0, 0);
                             lightingInstance.transform.position = new Vector3(transform.position.x, transform.position.y - 1.1f);
@@ -343,7 +343,7 @@ public class main2p : MonoBehaviour
                         case 2:
                             kedabraHitSound.Play();
                             nextHit[1] = hitRate[1] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x - 1.52f, transform.position.y);
                             hitInstance.transform.rotation = new Quaternion(180, -180, 0, 0);
                             lightingInstance.transform.position = new Vector3(transform.position.x - 0.92f, transform.position.y);
@@ -353,7 +353,7 @@ public class main2p : MonoBehaviour
                         case 3:
                             kedabraHitSound.Play();
                             nextHit[1] = hitRate[1] + Time.time;
-                            hitInstance2.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
+                            imageInstance.transform.position = new Vector3(main2p.positionx, main2p.positiony + 1);
                             hitInstance.transform.position = new Vector3(transform.position.x + 1.52f, transform.position.y);
                             hitInstance.transform.rotation = new Quaternion(-180, -180, 0, 0);
                             lightingInstance.transform.position = new Vector3(transform.position.x + 0.92f, transform.position.y);
