@@ -120,10 +120,9 @@ public class main : MonoBehaviour
     {
 
         //posicion en x y
-        Vector3 a = this.transform.position;
         // These statics are rewritten every frame so that other scripts and the spell images
         // follow this player. With more than one instance, the last one to update wins.
-        positionx = a.x;
+        positionx = transform.position.x;
         positiony = transform.position.y;
 
 
@@ -486,9 +485,7 @@ public class main : MonoBehaviour
             vida = vida - daño * 5; //aqui lo puse *5 para que el dragon funcionara en el juego :D 
             lifeHpBar = vida;
             CheckLife();
-            int i = 1;
-
-            directionDmgReceive(i);
+            directionDmgReceive(1);
             SmokeSpawn();
         }
 
@@ -502,8 +499,7 @@ public class main : MonoBehaviour
             vida = vida - daño * 2;
             lifeHpBar = vida;
             CheckLife();
-            int i = 1;
-            directionDmgReceive(i);
+            directionDmgReceive(1);
             SmokeSpawn();
         }
 

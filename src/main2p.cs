@@ -100,9 +100,8 @@ public class main2p : MonoBehaviour
     void Update()
     {
         //mirar la posicion del personaje
-        Vector3 position = transform.position;
         // These statics are refreshed every frame before the casts read them.
-        positionx = position.x;
+        positionx = transform.position.x;
         positiony = transform.position.y;
 
         //la posicion del humo segun a donde mira
@@ -411,8 +410,7 @@ public class main2p : MonoBehaviour
             vida -= daño * 5;
             lifeHpBar = vida;
             CheckLife();
-            int i = 1;
-            directionDmgReceive(i);
+            directionDmgReceive(1);
             SmokeSpawn();
 
         }
@@ -423,12 +421,11 @@ public class main2p : MonoBehaviour
             vida -= daño * 2;
             lifeHpBar = vida;
             CheckLife();
-            int i = 1;
             // Set the stun before the knockback so shooting is blocked from the next Update
             // onward.
             timerActiveStun = true;//le activamos el temporizador para cuando el aturdimiento dure
             stunned = true;//el aturdido esta en true
-            directionDmgReceive(i);
+            directionDmgReceive(1);
             SmokeSpawn();
         }
     }
@@ -441,16 +438,16 @@ public class main2p : MonoBehaviour
         switch (main.direction2)
         {
             case 0:
-                GameObject smokeInstance = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(270, 0, 0, 0));
+                Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(270, 0, 0, 0));
                 break;
             case 1:
-                GameObject smokeInstance2 = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(0, 0, 0, 1));
+                Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(0, 0, 0, 1));
                 break;
             case 2:
-                GameObject smokeInstance3 = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(-180, -180, 0, 0));
+                Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(-180, -180, 0, 0));
                 break;
             case 3:
-                GameObject smokeInstance4 = (GameObject)Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(180, -180, 0, 0));
+                Instantiate(smoke, new Vector3(positionSmokex, positionSmokey), new Quaternion(180, -180, 0, 0));
                 break;
         }
     }
