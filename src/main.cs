@@ -558,7 +558,7 @@ public class main : MonoBehaviour
         }
     }
 
-    public void directionDmgReceive(int i = 2)
+    public void directionDmgReceive(int divisor = 2)
     {
         // Knockback direction follows main2p.direction2, the other side's last cast facing, not
         // this player's facing or the hit position. Values outside 0 to 3 leave the player where
@@ -566,18 +566,18 @@ public class main : MonoBehaviour
         switch (main2p.direction2)
         {
             case 0:
-                // Push distance is hitImpulse / i units per hit: with hitImpulse 2, a layer 14 hit
-                // (i = 2) moves 1 unit and a layer 17 or 18 hit (i = 1) moves 2.
-                this.transform.position += Vector3.up / i * hitImpulse;
+                // Push distance is hitImpulse / divisor units per hit: with hitImpulse 2, a layer 14
+                // hit (divisor = 2) moves 1 unit and a layer 17 or 18 hit (divisor = 1) moves 2.
+                this.transform.position += Vector3.up / divisor * hitImpulse;
                 break;
             case 1:
-                this.transform.position += Vector3.down / i * hitImpulse;
+                this.transform.position += Vector3.down / divisor * hitImpulse;
                 break;
             case 2:
-                this.transform.position += Vector3.left / i * hitImpulse;
+                this.transform.position += Vector3.left / divisor * hitImpulse;
                 break;
             case 3:
-                this.transform.position += Vector3.right / i * hitImpulse;
+                this.transform.position += Vector3.right / divisor * hitImpulse;
                 break;
         }
     }

@@ -482,25 +482,25 @@ public class main2p : MonoBehaviour
     }
 
 
-    /* el empuje del personaje cuando recibe un golpe en direccion contraria, multiplicado por hitImpulse y dividido entre i (dos con el hit normal)*/
-    public void directionDmgReceive(int i = 2)
+    /* el empuje del personaje cuando recibe un golpe en direccion contraria, multiplicado por hitImpulse y dividido entre divisor (dos con el hit normal)*/
+    public void directionDmgReceive(int divisor = 2)
     {
         // The push follows main.direction2, which is the static last-shot direction of the other
         // player's script, not this one's. The wizard moves the way that shot was fired. With
-        // hitImpulse 4 and i 2 it moves 2 units; with i 1 it moves 4.
+        // hitImpulse 4 and divisor 2 it moves 2 units; with divisor 1 it moves 4.
         switch (main.direction2)
         {
             case 0:
-                transform.position += Vector3.up / i * hitImpulse;
+                transform.position += Vector3.up / divisor * hitImpulse;
                 break;
             case 1:
-                transform.position += Vector3.down / i * hitImpulse;
+                transform.position += Vector3.down / divisor * hitImpulse;
                 break;
             case 2:
-                transform.position += Vector3.left / i * hitImpulse;
+                transform.position += Vector3.left / divisor * hitImpulse;
                 break;
             case 3:
-                transform.position += Vector3.right / i * hitImpulse;
+                transform.position += Vector3.right / divisor * hitImpulse;
                 break;
         }
     }
